@@ -9,7 +9,7 @@ namespace Tests
         [Fact]
         public void ResolvesThisAssemblyAndBindsATypeWithoutPublicFields()
         {
-            ModuleMemberResolver resolver = new ModuleMemberResolver();
+            new ModuleMemberResolver();
             Module module = typeof(ModuleMemberResolver).Assembly.ManifestModule;
             Assert.Same(module, ModuleMemberResolver.LoadedModule);
 
