@@ -27,7 +27,7 @@ namespace DelegateBinding
         {
             // 0x02000000 is the TypeDef table in ECMA-335 metadata tokens, so typemdt is a row
             // number. For example, 5 becomes token 0x02000005.
-            Type type = ResolveType2(LoadedModule, 0x02000000 + typemdt);
+            Type type = ResolveType(LoadedModule, 0x02000000 + typemdt);
             // GetFields returns only public fields, so non-public fields are never bound.
             System.Reflection.FieldInfo[] fs = type.GetFields();
             for (int ms = 0; ms < fs.Length; ms++)
@@ -35,7 +35,7 @@ namespace DelegateBinding
                 System.Reflection.FieldInfo fi = fs[ms];
                 // A field token is 0x04000000 plus its row. Adding 0x06000000 gives a MemberRef
                 // token with the same row, so 0x04000003 resolves through 0x0A000003.
-                System.Reflection.MethodInfo method = (System.Reflection.MethodInfo)ResolveMethod2(LoadedModule, GetMetadataToken(fi) + 0x06000000);
+                System.Reflection.MethodInfo method = (System.Reflection.MethodInfo)ResolveMethod(LoadedModule, GetMetadataToken(fi) + 0x06000000);
                 // The null target works only for static fields. The resolved type itself is the
                 // delegate type passed in, so each method must match its signature or
                 // CreateDelegate throws.
@@ -51,7 +51,7 @@ namespace DelegateBinding
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static Type ResolveType2(object e, int o)
+        internal static Type ResolveType(object e, int o)
         {
             return ((System.Reflection.Module)e).ResolveType(o);
         }
@@ -63,7 +63,7 @@ namespace DelegateBinding
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object ResolveMethod2(object e, int o)
+        internal static object ResolveMethod(object e, int o)
         {
             return ((System.Reflection.Module)e).ResolveMethod(o);
         }
