@@ -23,23 +23,23 @@ namespace DelegateBinding
         internal static object LoadedModule;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void BindDelegateFields(int typemdt)
+        internal static void BindDelegateFields(int typeRow)
         {
-            // 0x02000000 is the TypeDef table in ECMA-335 metadata tokens, so typemdt is a row
+            // 0x02000000 is the TypeDef table in ECMA-335 metadata tokens, so typeRow is a row
             // number. For example, 5 becomes token 0x02000005.
-            Type type = ResolveType(LoadedModule, 0x02000000 + typemdt);
+            Type type = ResolveType(LoadedModule, 0x02000000 + typeRow);
             // GetFields returns only public fields, so non-public fields are never bound.
-            System.Reflection.FieldInfo[] fs = type.GetFields();
-            for (int ms = 0; ms < fs.Length; ms++)
+            System.Reflection.FieldInfo[] fields = type.GetFields();
+            for (int i = 0; i < fields.Length; i++)
             {
-                System.Reflection.FieldInfo fi = fs[ms];
+                System.Reflection.FieldInfo field = fields[i];
                 // A field token is 0x04000000 plus its row. Adding 0x06000000 gives a MemberRef
                 // token with the same row, so 0x04000003 resolves through 0x0A000003.
-                System.Reflection.MethodInfo method = (System.Reflection.MethodInfo)ResolveMethod(LoadedModule, GetMetadataToken(fi) + 0x06000000);
+                System.Reflection.MethodInfo method = (System.Reflection.MethodInfo)ResolveMethod(LoadedModule, GetMetadataToken(field) + 0x06000000);
                 // The null target works only for static fields. The resolved type itself is the
                 // delegate type passed in, so each method must match its signature or
                 // CreateDelegate throws.
-                SetFieldValue(fi, null, (System.MulticastDelegate)CreateDelegate(type, method));
+                SetFieldValue(field, null, CreateDelegate(type, method));
             }
         }
 
