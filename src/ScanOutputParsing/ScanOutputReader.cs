@@ -10,32 +10,32 @@ namespace ScanOutputParsing
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override string ReadLine()
         {
-            string str = base.ReadLine();
+            string line = base.ReadLine();
             // Runs before the null check; appending null leaves the buffer unchanged. ReadLine
             // strips line breaks, so buffered lines run together with no separator.
-            yKRWYFZe1F += str;
-            if (str == null)
-                return str;
+            yKRWYFZe1F += line;
+            if (line == null)
+                return line;
             // Runs for every line, even when no listener is attached.
-            Match match = Regex.Match(str, RSFGt6BZaLp6rJTlkN.StringResources.mpWWLOJrkP(23988));
+            Match match = Regex.Match(line, RSFGt6BZaLp6rJTlkN.StringResources.mpWWLOJrkP(23988));
             if (FafWQGd6Qk != null)
-                RaiseDataRead(FafWQGd6Qk, this, str);
+                RaiseDataRead(FafWQGd6Qk, this, line);
             // Int32.Parse throws if a captured number is outside int range.
             if (match.Success && pmSWKAnWBP != null)
                 RaiseScanProgress(pmSWKAnWBP, this, Int32.Parse(match.Groups[1].Value), Int32.Parse(match.Groups[2].Value));
-            return str;
+            return line;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public override string ReadToEnd()
         {
-            string str = base.ReadToEnd();
+            string text = base.ReadToEnd();
             // Notified through a different field than ReadLine uses, so listeners on one are not
             // called by the other.
-            yKRWYFZe1F += str;
+            yKRWYFZe1F += text;
             if (mwhWqE8tAs != null)
-                RaiseDataRead(mwhWqE8tAs, this, str);
-            return str;
+                RaiseDataRead(mwhWqE8tAs, this, text);
+            return text;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
