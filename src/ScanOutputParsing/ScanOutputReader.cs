@@ -44,7 +44,7 @@ namespace ScanOutputParsing
         {
             // Holds only text read by ReadLine and ReadToEnd. Lines consumed by
             // ParseEncodeProgressLine are never added.
-            return (string)yKRWYFZe1F;
+            return yKRWYFZe1F;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -52,7 +52,7 @@ namespace ScanOutputParsing
         {
             // Numbers are parsed with this fixed culture rather than the current one, so the
             // decimal separator does not follow user settings.
-            System.Globalization.CultureInfo cultureEnUs = System.Globalization.CultureInfo.CreateSpecificCulture(RSFGt6BZaLp6rJTlkN.StringResources.mpWWLOJrkP(24064));
+            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CreateSpecificCulture(RSFGt6BZaLp6rJTlkN.StringResources.mpWWLOJrkP(24064));
             // Calls base.ReadLine, not the override, so this line is not buffered and raises no
             // data-read or scan event.
             string input = base.ReadLine();
@@ -67,17 +67,17 @@ namespace ScanOutputParsing
 
             int current = Int32.Parse(match.Groups[1].Value);
             int max = Int32.Parse(match.Groups[2].Value);
-            float percentComplete = Single.Parse(match.Groups[3].Value, cultureEnUs);
+            float percentComplete = Single.Parse(match.Groups[3].Value, culture);
             // An unmatched group's Value is an empty string, so a missing rate is reported as 0
             // instead of failing to parse.
-            float currentFps = match.Groups[5].Value == String.Empty ? 0f : Single.Parse(match.Groups[5].Value, cultureEnUs);
-            float avgFps = match.Groups[6].Value == String.Empty ? 0f : Single.Parse(match.Groups[6].Value, cultureEnUs);
-            var val = TimeSpan.Zero;
+            float currentFps = match.Groups[5].Value == String.Empty ? 0f : Single.Parse(match.Groups[5].Value, culture);
+            float avgFps = match.Groups[6].Value == String.Empty ? 0f : Single.Parse(match.Groups[6].Value, culture);
+            TimeSpan timeRemaining = TimeSpan.Zero;
             // Only group 7 is tested. If 8 or 9 is empty while 7 is set, the joined text may fail
             // TimeSpan.Parse. When 7 is empty the time stays TimeSpan.Zero.
             if (match.Groups[7].Value != String.Empty)
             {
-                val = TimeSpan.Parse(String.Concat(new[]
+                timeRemaining = TimeSpan.Parse(String.Concat(new[]
                 {
                     match.Groups[7].Value,
                     RSFGt6BZaLp6rJTlkN.StringResources.mpWWLOJrkP(24380),
@@ -87,7 +87,7 @@ namespace ScanOutputParsing
                 }));
             }
             // Group 4 is never read.
-            RaiseEncodeProgress(JVBWRZWc5V, this, current, max, percentComplete, currentFps, avgFps, val);
+            RaiseEncodeProgress(JVBWRZWc5V, this, current, max, percentComplete, currentFps, avgFps, timeRemaining);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
